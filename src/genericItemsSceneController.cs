@@ -228,9 +228,8 @@ public class genericItemsSceneController : MonoBehaviour
 					if (hit.collider.gameObject.name.Contains("Buy"))
 					{
 
-						// The comparison is strict, so a player holding exactly the price is told
-						// coins are insufficient.
-						if(PlayerPrefs.GetInt("remainingcoins") > int.Parse(hit.collider.gameObject.GetComponent<butbutscript>().text_assosiated.GetComponent<TextMesh>().text))
+						// Holding the price is enough to buy.
+						if(PlayerPrefs.GetInt("remainingcoins") >= int.Parse(hit.collider.gameObject.GetComponent<butbutscript>().text_assosiated.GetComponent<TextMesh>().text))
 						{
 						Debug.Log ("object clicked " + hit.collider.gameObject.name);
 						allthefunccallbacks.GetComponent<AllTheGenericItemsCallback>().clickedonitem(int.Parse(hit.collider.gameObject.GetComponent<butbutscript>().text_assosiated.GetComponent<TextMesh>().text),hit.collider.gameObject.name);

@@ -21,8 +21,7 @@ public class showcoins : MonoBehaviour {
 	public void showremainingcoins () {
 		startingcoins = PlayerPrefs.GetInt("remainingcoins");
 		print(startingcoins);
-		if (startingcoins!=0)
-			setcoins(startingcoins);
+		setcoins(startingcoins);
 	}
 
 	// Update is called once per frame
