@@ -56,8 +56,9 @@ public class RunTests : Play
     {
         StartRun(calm: true);
         Assert.True(Chase("coin", () => plusmovement.coin > 0, 1200));
+        int counted = plusmovement.coin;
         Engine.Run(1);
-        Assert.Equal(" Coin:" + plusmovement.coin, Text("coins"));
+        Assert.Equal(" Coin:" + counted, Text("coins"));
     }
 
     [Fact]
@@ -66,6 +67,7 @@ public class RunTests : Play
         StartRun(calm: false);
         Assert.True(Chase("minusenemy", () => Runner.explosion1.activeInHierarchy, 3000));
         GameObject explosion = Runner.explosion1;
+        int coinsAtCrash = plusmovement.coin;
         Assert.Null(Player.GetComponent<SpriteRenderer>().sprite);
         Engine.Run(1);
         Assert.Equal("2", explosion.GetComponent<Renderer>().sortingLayerName);
@@ -75,9 +77,11 @@ public class RunTests : Play
         int score = (int)plusmovement.score;
         Assert.Equal("Score: " + score, Text("score"));
         Assert.Equal("High Score: " + score, Text("hiscore"));
-        Assert.Equal("Total Coins: " + plusmovement.coin, Text("totalcoins"));
         Assert.Equal(score, PlayerPrefs.GetInt("hiscore"));
-        Assert.Equal(plusmovement.coin, PlayerPrefs.GetInt("remainingcoins"));
+        // A coin may still touch the player in the frame after the total was saved.
+        int saved = PlayerPrefs.GetInt("remainingcoins");
+        Assert.InRange(saved, coinsAtCrash, plusmovement.coin);
+        Assert.Equal("Total Coins: " + saved, Text("totalcoins"));
     }
 
     [Fact]
