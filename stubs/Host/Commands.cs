@@ -1,7 +1,9 @@
 // Host side of the Unity stand-in, not Unity itself: the typed-command loop that stands in for the
 // watch's touch screen and display. One command a line: tap X Y, hold X Y N, wait N, look, quit.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 
@@ -55,6 +57,8 @@ namespace Host
         {
             StringBuilder seen = new StringBuilder("scene: " + Application.loadedLevelName + "\n");
             if (Screen.orientation != ScreenOrientation.Portrait) seen.Append("screen: " + Screen.orientation + "\n");
+            List<Camera> cameras = Engine.Objects.Where(thing => thing.activeInHierarchy)
+                .Select(thing => thing.GetComponent<Camera>()).Where(camera => camera != null).ToList();
             foreach (GameObject thing in Engine.Objects)
             {
                 if (!thing.activeInHierarchy) continue;
@@ -62,7 +66,8 @@ namespace Host
                 SpriteRenderer sprite = thing.GetComponent<SpriteRenderer>();
                 bool shown = thing.GetComponent<Renderer>() != null || thing.GetComponent<Collider>() != null
                     || thing.GetComponent<Collider2D>() != null;
-                Vector3? pixel = OnScreen(thing.transform.position);
+                // The first camera whose view holds the object shows it.
+                Vector3? pixel = cameras.Select(camera => camera.PixelOf(thing.transform.position)).FirstOrDefault(found => found != null);
                 if (!shown || pixel == null) continue;
                 seen.Append(thing.name + " [" + thing.tag + "] at " + Math.Round(pixel.Value.x) + " " + Math.Round(pixel.Value.y));
                 if (text != null) seen.Append(" text \"" + text.text + "\"");
@@ -71,22 +76,6 @@ namespace Host
                 seen.Append("\n");
             }
             return seen.ToString();
-        }
-
-        /// <summary>The pixel of the first active camera whose view holds the point.</summary>
-        static Vector3? OnScreen(Vector3 world)
-        {
-            foreach (GameObject thing in Engine.Objects)
-            {
-                Camera camera = thing.GetComponent<Camera>();
-                if (camera == null || !thing.activeInHierarchy) continue;
-                Vector3 eye = camera.transform.position;
-                float dx = world.x - eye.x, dy = world.y - eye.y;
-                if (Math.Abs(dx) > Camera.Size || Math.Abs(dy) > Camera.Size) continue;
-                float unit = Camera.Pixels / (2 * Camera.Size);
-                return new Vector3(Camera.Pixels / 2 + dx * unit, Camera.Pixels / 2 + dy * unit, 0);
-            }
-            return null;
         }
     }
 }

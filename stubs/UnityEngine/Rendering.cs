@@ -59,6 +59,16 @@ namespace UnityEngine
             return new Vector3(eye.x + (screen.x - Pixels / 2) * unit, eye.y + (screen.y - Pixels / 2) * unit, eye.z + screen.z);
         }
 
+        /// <summary>The pixel that shows the world point, or null when the point is out of view.</summary>
+        internal Vector3? PixelOf(Vector3 world)
+        {
+            Vector3 eye = transform.position;
+            float dx = world.x - eye.x, dy = world.y - eye.y;
+            if (System.Math.Abs(dx) > Size || System.Math.Abs(dy) > Size) return null;
+            float pixels = Pixels / (2 * Size);
+            return new Vector3(Pixels / 2 + dx * pixels, Pixels / 2 + dy * pixels, 0);
+        }
+
         /// <summary>A ray from the camera's plane through the pixel, along +z.</summary>
         public Ray ScreenPointToRay(Vector3 screen)
         {
