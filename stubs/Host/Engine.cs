@@ -122,9 +122,10 @@ namespace Host
             if (!methods.TryGetValue((type, method), out MethodInfo found))
             {
                 found = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (found != null && found.GetParameters().Length != args.Length) found = null;
                 methods[(type, method)] = found;
             }
-            if (found == null || found.GetParameters().Length != args.Length) return;
+            if (found == null) return;
             try
             {
                 found.Invoke(behaviour, args);
