@@ -66,6 +66,8 @@ namespace Host
             Application.loadedLevelName = name;
             Console.WriteLine("scene: " + name);
             build();
+            // As in Unity, a loaded scene is awake and started before any frame shows it.
+            Wake(new List<MonoBehaviour>(Active<MonoBehaviour>()));
         }
 
         internal static void Destroy(Object target)
@@ -137,11 +139,9 @@ namespace Host
             }
         }
 
-        /// <summary>Runs one frame.</summary>
-        public static void Frame()
+        /// <summary>Awake, then Start, on each active behaviour that has not had them.</summary>
+        static void Wake(List<MonoBehaviour> behaviours)
         {
-            inFrame = true;
-            List<MonoBehaviour> behaviours = new List<MonoBehaviour>(Active<MonoBehaviour>());
             foreach (MonoBehaviour behaviour in behaviours)
                 if (!behaviour.awoken && behaviour.gameObject.activeInHierarchy)
                 {
@@ -154,6 +154,14 @@ namespace Host
                     behaviour.started = true;
                     Send(behaviour, "Start");
                 }
+        }
+
+        /// <summary>Runs one frame.</summary>
+        public static void Frame()
+        {
+            inFrame = true;
+            List<MonoBehaviour> behaviours = new List<MonoBehaviour>(Active<MonoBehaviour>());
+            Wake(behaviours);
             foreach (MonoBehaviour behaviour in behaviours)
                 if (behaviour.started && behaviour.gameObject.activeInHierarchy && !behaviour.destroyed)
                     Send(behaviour, "Update");

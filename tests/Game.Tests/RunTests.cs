@@ -143,8 +143,9 @@ public class RunTests : Play
         Assert.Equal(ScreenOrientation.Portrait, Screen.orientation);
         Assert.Equal(5, Find("score").GetComponent<MeshRenderer>().sortingOrder);
         Environment.SetEnvironmentVariable("DEVICE_MODEL", "Watch 360,LTE");
-        Load("mainmenu");
-        Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
+        Console.SetIn(new StringReader("look\n"));
+        Program.Main();
+        Assert.Contains("screen: LandscapeLeft", Printed);
     }
 
     [Fact]
