@@ -57,8 +57,7 @@ namespace Host
         {
             StringBuilder seen = new StringBuilder("scene: " + Application.loadedLevelName + "\n");
             if (Screen.orientation != ScreenOrientation.Portrait) seen.Append("screen: " + Screen.orientation + "\n");
-            List<Camera> cameras = Engine.Objects.Where(thing => thing.activeInHierarchy)
-                .Select(thing => thing.GetComponent<Camera>()).Where(camera => camera != null).ToList();
+            List<Camera> cameras = Engine.Active<Camera>().ToList();
             foreach (GameObject thing in Engine.Objects)
             {
                 if (!thing.activeInHierarchy) continue;

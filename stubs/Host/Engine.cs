@@ -67,7 +67,7 @@ namespace Host
             Console.WriteLine("scene: " + name);
             build();
             // As in Unity, a loaded scene is awake and started before any frame shows it.
-            Wake(new List<MonoBehaviour>(Active<MonoBehaviour>()));
+            Wake();
         }
 
         internal static void Destroy(Object target)
@@ -139,9 +139,11 @@ namespace Host
             }
         }
 
-        /// <summary>Awake, then Start, on each active behaviour that has not had them.</summary>
-        static void Wake(List<MonoBehaviour> behaviours)
+        /// <summary>Awake, then Start, on each active behaviour that has not had them; returns the
+        /// behaviours it went through.</summary>
+        static List<MonoBehaviour> Wake()
         {
+            List<MonoBehaviour> behaviours = new List<MonoBehaviour>(Active<MonoBehaviour>());
             foreach (MonoBehaviour behaviour in behaviours)
                 if (!behaviour.awoken && behaviour.gameObject.activeInHierarchy)
                 {
@@ -154,14 +156,14 @@ namespace Host
                     behaviour.started = true;
                     Send(behaviour, "Start");
                 }
+            return behaviours;
         }
 
         /// <summary>Runs one frame.</summary>
         public static void Frame()
         {
             inFrame = true;
-            List<MonoBehaviour> behaviours = new List<MonoBehaviour>(Active<MonoBehaviour>());
-            Wake(behaviours);
+            List<MonoBehaviour> behaviours = Wake();
             foreach (MonoBehaviour behaviour in behaviours)
                 if (behaviour.started && behaviour.gameObject.activeInHierarchy && !behaviour.destroyed)
                     Send(behaviour, "Update");
