@@ -148,6 +148,9 @@ public class CoinSceneController : MonoBehaviour {
 					
 					
 					movingleft = true;
+					// The latest press wins: a slide the other way would cancel this one out.
+					rightclicked = false;
+					movingright = false;
 				}else{
 					leftclicked = false;
 					
@@ -164,6 +167,8 @@ public class CoinSceneController : MonoBehaviour {
 				if(!lastpos){	
 					
 					movingright = true;
+					leftclicked = false;
+					movingleft = false;
 				}else{
 					rightclicked = false;
 					

@@ -24,12 +24,14 @@ public class blinkinglog : MonoBehaviour {
 		if(check){
 			Vector3 tempangle = transform.eulerAngles;
 			tempangle.z -= 1;
+			transform.eulerAngles = tempangle;
 			
 		}
 		
 		if(!check){
 			Vector3 tempangle = transform.eulerAngles;
 			tempangle.z += 1;
+			transform.eulerAngles = tempangle;
 		}
 		
 		// check1 cycles every 0.6 s. The scale shrinks by 0.005 per frame for the first 0.3 s,

@@ -192,6 +192,9 @@ public class genericItemsSceneController : MonoBehaviour
 				if (firstpos == false)
 				{
 					movingleft = true;
+					// The latest press wins: a slide the other way would cancel this one out.
+					rightclicked = false;
+					movingright = false;
 
 				}
 				else
@@ -206,6 +209,8 @@ public class genericItemsSceneController : MonoBehaviour
 				if (lastpos == false)
 				{
 					movingright = true;
+					leftclicked = false;
+					movingleft = false;
 
 
 				}

@@ -182,6 +182,9 @@ public class genericoptionscenecontroller : MonoBehaviour
 				if (firstpos == false)
 				{
 					movingleft = true;
+					// The latest press wins: a slide the other way would cancel this one out.
+					rightclicked = false;
+					movingright = false;
 
 				}
 				else
@@ -197,6 +200,8 @@ public class genericoptionscenecontroller : MonoBehaviour
 				if (lastpos == false)
 				{
 					movingright = true;
+					leftclicked = false;
+					movingleft = false;
 
 
 				}

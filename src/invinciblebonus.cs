@@ -5,7 +5,7 @@ public class invinciblebonus : MonoBehaviour
     public Sprite sprite8;
     public Sprite sprite9;
 
-    private static SpriteRenderer spriteRenderer;
+    private SpriteRenderer spriteRenderer;
 
     // Use this for initialization
     void Start()

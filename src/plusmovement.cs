@@ -166,6 +166,12 @@ public class plusmovement : MonoBehaviour
             // The magnet lasts instantiatetimer seconds, since pickup resets megnettimer to 0.
             if (megnettimer > instantiatetimer)
             {
+                // When the magnet runs out, the look goes back to the one changeprefab stands for.
+                if (megnet1 == 1)
+                {
+                    spriteRenderer.sprite = changeprefab == 1 ? sprite1 : sprite2;
+                }
+
                 megnet1 = 0;
             }
 

@@ -127,12 +127,14 @@ public class RunTests : Play
         Assert.Empty(Tagged("megnet"));
         Assert.True(RunUntil(() => Tagged("megnet").Count == 1, 120));
         Assert.True(Chase("megnet", () => plusmovement.megnet1 == 1, 600));
+        plusmovement.score = 0;
         Engine.Run(1);
         Assert.Equal("player magnet look", Player.GetComponent<SpriteRenderer>().sprite.name);
         Engine.Run(14 * 60);
         Assert.Equal(1, plusmovement.megnet1);
         Engine.Run(2 * 60);
         Assert.Equal(0, plusmovement.megnet1);
+        Assert.Equal("player look 2", Player.GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]

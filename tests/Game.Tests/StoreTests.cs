@@ -15,6 +15,17 @@ public class StoreTests : Play
         Engine.Run(105);
     }
 
+    /// <summary>From the second page taps back and, while the camera slides, next: the camera ends
+    /// on the third page.</summary>
+    static void BackThenNextFromTheSecondPage()
+    {
+        NextPage();
+        Tap(32, 32);
+        Engine.Run(20);
+        Tap(288, 32);
+        Engine.Run(130);
+    }
+
     [Fact]
     public void TheMainStoreShowsTheCoinsPagesAndLeavesAtTheEnds()
     {
@@ -66,6 +77,10 @@ public class StoreTests : Play
         Tap(160, 160);
         Assert.Equal("generic items scene2", Scene);
         Load("generic options scene");
+        BackThenNextFromTheSecondPage();
+        Tap(160, 160);
+        Assert.Equal("generic items scene2", Scene);
+        Load("generic options scene");
         Tap(288, 288);
         Assert.Equal("buy coins scene", Scene);
         Load("generic options scene");
@@ -88,6 +103,11 @@ public class StoreTests : Play
         Assert.Equal(0.2f, button.GetComponent<SpriteRenderer>().color.a);
         Tap(32, 32);
         Assert.Equal("generic options scene", Scene);
+        PlayerPrefs.SetInt("remainingcoins", 300);
+        Load("generic items scene");
+        BackThenNextFromTheSecondPage();
+        Tap(160, 64);
+        Assert.Equal(1, PlayerPrefs.GetInt("Buy 2 generic items scene"));
     }
 
     [Fact]
@@ -124,6 +144,10 @@ public class StoreTests : Play
         Assert.Equal(30, PlayerPrefs.GetInt("remainingcoins"));
         Tap(32, 32);
         Assert.Equal("mainstorescene", Scene);
+        Load("buy coins scene");
+        BackThenNextFromTheSecondPage();
+        Tap(160, 64);
+        Assert.Contains("purchase of coins_1200 waits on the handheld", Printed);
     }
 
     [Fact]
