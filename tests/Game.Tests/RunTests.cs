@@ -6,7 +6,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 8 and 13: the menu, the run, coins, crash and game over, shields, power-ups
+/// <summary>The menu, the run, coins, crash and game over, shields, power-ups
 /// and the screen helpers; then the rules they rest on.</summary>
 public class RunTests : Play
 {

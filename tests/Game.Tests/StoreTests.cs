@@ -2,7 +2,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 to 12: the main store, the categories, buying power-ups with coins and coins
+/// <summary>The main store, the categories, buying power-ups with coins and coins
 /// with money; then the rules they rest on.</summary>
 public class StoreTests : Play
 {
