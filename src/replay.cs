@@ -10,7 +10,7 @@ public class replay : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        taptext.gameObject.SetActive(true);
+        taptext.SetActive(true);
     }
 
     // Update is called once per frame
@@ -19,8 +19,6 @@ public class replay : MonoBehaviour {
         //Mouse click function       
         if (Input.GetMouseButtonDown(0))
         {
-            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-
             // A zero-length raycast at the touch point returns the 2D collider under it.
             RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 
@@ -71,7 +69,7 @@ public class replay : MonoBehaviour {
 
                 if (hit.collider.tag == "player")
                 {
-                    taptext.gameObject.SetActive(false);
+                    taptext.SetActive(false);
 
                     // Gates plusmovement.Update: score, timers and movement run only after this is
                     // set.
