@@ -29,7 +29,7 @@ public class plusmovement : MonoBehaviour
     private static SpriteRenderer spriteRenderer;
     
     public static float changeprefab;
-    private int albevio;
+    private int upgraded;
 
     public TextMesh hiscoree;
     public static int hiscore1;
@@ -65,8 +65,8 @@ public class plusmovement : MonoBehaviour
     /// <summary>
     /// Score thresholds for the look change; they leapfrog each other by 50.
     /// </summary>
-    private int i = 50;
-    private int j = 50;
+    private int upgradescore = 50;
+    private int downgradescore = 50;
     public float instantiatetimer;
 
     int displayscore;
@@ -93,10 +93,10 @@ public class plusmovement : MonoBehaviour
 
         blast1 = false;
         
-        i = 50;
-        j = 50;
+        upgradescore = 50;
+        downgradescore = 50;
 
-        albevio = 0;   
+        upgraded = 0;   
        
         score = 0;
 
@@ -235,21 +235,21 @@ public class plusmovement : MonoBehaviour
             if (megnet1 == 0)
             {
                 //Upgrade the player with increase in score
-                if ((score > i) && albevio == 0 && invinciblecheck == false)
+                if ((score > upgradescore) && upgraded == 0 && invinciblecheck == false)
                 {
                     spriteRenderer.sprite = sprite1;
                     changeprefab = 1;
-                    j = i + 50;
-                    albevio = 1;
+                    downgradescore = upgradescore + 50;
+                    upgraded = 1;
                 }
 
                 //Downgrade the player with increase in score
-                if ((score > j) && albevio == 1 && invinciblecheck == false)
+                if ((score > downgradescore) && upgraded == 1 && invinciblecheck == false)
                 {
                     spriteRenderer.sprite = sprite2;
                     changeprefab = 0;
-                    i = j + 50;
-                    albevio = 0;
+                    upgradescore = downgradescore + 50;
+                    upgraded = 0;
                 }
             }
 
