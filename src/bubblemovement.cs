@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class bubblemovement : MonoBehaviour
 {
-    private float yRotation = 0.5f;
+    private float zRotation = 0.5f;
 
     void Start()
     {
@@ -15,7 +15,7 @@ public class bubblemovement : MonoBehaviour
     void Update()
     {
         //Rotation
-        transform.eulerAngles +=new Vector3(0,0,yRotation);
+        transform.eulerAngles +=new Vector3(0,0,zRotation);
 
         // Any falling object freezes the game once the player sets stop to 1.
         if (plusmovement.stop == 1)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class newbubble : MonoBehaviour {
 
-	float yRotation = .5f;
+	float zRotation = .5f;
 	// Use this for initialization
 	void Start () {
 	
@@ -10,7 +10,7 @@ public class newbubble : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.eulerAngles += new Vector3 (0f, 0f, yRotation);
+		transform.eulerAngles += new Vector3 (0f, 0f, zRotation);
 	}
 	
 	void OnTriggerEnter2D(Collider2D other) {
