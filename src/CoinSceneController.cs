@@ -184,37 +184,37 @@ public class CoinSceneController : MonoBehaviour {
 			// Both need 3D colliders because Physics.Raycast does not see 2D ones. A tapped Coin
 			// object must carry butbutscript.
 			if(Input.GetMouseButtonDown(0)){
-				Ray rayy = Camera.main.ScreenPointToRay(Input.mousePosition);
-				RaycastHit hitt = new RaycastHit();
-				if(Physics.Raycast(rayy,out hitt)){
-					if(hitt.collider.gameObject.name.Contains("Coin")){
-						print("object clicked " + hitt.collider.gameObject.name);
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				RaycastHit hit = new RaycastHit();
+				if(Physics.Raycast(ray,out hit)){
+					if(hit.collider.gameObject.name.Contains("Coin")){
+						print("object clicked " + hit.collider.gameObject.name);
 						
-						allthefunccallbacks.GetComponent<AllTheCoinsScreenCallbacks>().clickedonitem(hitt.collider.gameObject.GetComponent<butbutscript>().forcoins,hitt.collider.gameObject.name,hitt.collider.gameObject.GetComponent<butbutscript>().formoney,hitt.collider.gameObject.GetComponent<butbutscript>().my_id  );
+						allthefunccallbacks.GetComponent<AllTheCoinsScreenCallbacks>().clickedonitem(hit.collider.gameObject.GetComponent<butbutscript>().forcoins,hit.collider.gameObject.name,hit.collider.gameObject.GetComponent<butbutscript>().formoney,hit.collider.gameObject.GetComponent<butbutscript>().my_id  );
 						
 						
 					}
 					
 				}
 				
-				Ray rayy1 = othercam.ScreenPointToRay(Input.mousePosition);
-				RaycastHit hitt1 = new RaycastHit();
-				if(Physics.Raycast(rayy1,out hitt1)){
-					if(hitt1.collider.gameObject.name == "coins-plus-icon"){
-						print("object clicked " + hitt1.collider.gameObject.name);
+				Ray ray1 = othercam.ScreenPointToRay(Input.mousePosition);
+				RaycastHit hit1 = new RaycastHit();
+				if(Physics.Raycast(ray1,out hit1)){
+					if(hit1.collider.gameObject.name == "coins-plus-icon"){
+						print("object clicked " + hit1.collider.gameObject.name);
 					}
 					
 					// A press in a direction that is already moving is ignored, so each press
 					// moves one page.
-					if(hitt1.collider.gameObject.name == "back-arrow" && !movingleft){
+					if(hit1.collider.gameObject.name == "back-arrow" && !movingleft){
 						leftclicked = true;
-						print("object clicked " + hitt1.collider.gameObject.name);
+						print("object clicked " + hit1.collider.gameObject.name);
 						
 					}
 					
-					if(hitt1.collider.gameObject.name == "next-arrow" && !movingright){
+					if(hit1.collider.gameObject.name == "next-arrow" && !movingright){
 						rightclicked = true;
-						print("object clicked " + hitt1.collider.gameObject.name);
+						print("object clicked " + hit1.collider.gameObject.name);
 					}
 				}
 			}
