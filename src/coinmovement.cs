@@ -62,8 +62,7 @@ public class coinmovement : MonoBehaviour {
         pos.y = pos.y-spawninghurdles.hurdlesspeed;
         transform.position = pos;
 
-        Vector3 pos2 = transform.position;
-        if (pos2.y < -7f)
+        if (transform.position.y < -7f)
         {
             Destroy(gameObject);
         }

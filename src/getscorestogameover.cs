@@ -16,7 +16,7 @@ public class getscorestogameover : MonoBehaviour {
 		displayscore = (int)plusmovement.score;
 		scoregameove.text = "Score: " + displayscore.ToString("f0");
 		hiscoregameover.text = "High Score: " + plusmovement.hiscore1.ToString("f0");
-		totlecoingameover.text = "Total Coins: "+ plusmovement.totalcoins1.ToString(("f0"));
+		totlecoingameover.text = "Total Coins: "+ plusmovement.totalcoins1.ToString("f0");
 	
 	}
 	
