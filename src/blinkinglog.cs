@@ -1,8 +1,8 @@
 using UnityEngine;
 
 public class blinkinglog : MonoBehaviour {
-	bool check = false;
-	float check1; 
+	bool turnclockwise = false;
+	float pulsetimer; 
 	// Use this for initialization
 	void Start () {
 	
@@ -12,41 +12,41 @@ public class blinkinglog : MonoBehaviour {
 	void Update () {
 		
 		if(transform.eulerAngles.z > 5){
-			check = false;
+			turnclockwise = false;
 		}
 
 		
 		if(transform.eulerAngles.z < 355){
-			check = true;
+			turnclockwise = true;
 		}
 		
 		
-		if(check){
+		if(turnclockwise){
 			Vector3 tempangle = transform.eulerAngles;
 			tempangle.z -= 1;
 			transform.eulerAngles = tempangle;
 			
 		}
 		
-		if(!check){
+		if(!turnclockwise){
 			Vector3 tempangle = transform.eulerAngles;
 			tempangle.z += 1;
 			transform.eulerAngles = tempangle;
 		}
 		
-		// check1 cycles every 0.6 s. The scale shrinks by 0.005 per frame for the first 0.3 s,
+		// pulsetimer cycles every 0.6 s. The scale shrinks by 0.005 per frame for the first 0.3 s,
 		// then grows by the same step, which makes the pulse.
-		check1 += Time.deltaTime;
+		pulsetimer += Time.deltaTime;
 		
-		if(check1 > 0f && check1 < 0.3f){
+		if(pulsetimer > 0f && pulsetimer < 0.3f){
 			transform.localScale = transform.localScale - new Vector3(0.005f,0.005f,0f);    
 		}
-		if(check1 < 0.6f && check1 > 0.3f){
+		if(pulsetimer < 0.6f && pulsetimer > 0.3f){
 			transform.localScale = transform.localScale + new Vector3(0.005f,0.005f,0f);    
 		}
 		
-		if(check1 > 0.6f){
-			check1 = 0f;
+		if(pulsetimer > 0.6f){
+			pulsetimer = 0f;
 		}
 		
 		
