@@ -31,7 +31,7 @@ public class CreateCoinsScript : MonoBehaviour {
 		int gap=10;
 		for(int i=0;i<totalNoOfSprites;i++){
 			Transform temp1=(new GameObject()).transform;
-			Transform temp1instance=Instantiate(temp1,new Vector3((gap*i),imgplace.position.y,0),Quaternion.identity) as Transform;
+			Transform temp1instance=Instantiate(temp1,new Vector3((gap*i),imgplace.position.y,0),Quaternion.identity);
 			temp1instance.parent=transform;
 			temp1instance.localPosition=new Vector3((gap*i),imgplace.position.y,0);
 			temp1instance.gameObject.AddComponent<SphereCollider>();
@@ -39,7 +39,7 @@ public class CreateCoinsScript : MonoBehaviour {
 			temp1instance.gameObject.AddComponent<SpriteRenderer>().sprite=alltheimages[i];
 			Destroy(temp1.gameObject);
 			Transform temp2=(new GameObject()).transform;
-			Transform temp2instance=Instantiate(temp2,text1place.transform.localPosition,Quaternion.identity) as Transform;
+			Transform temp2instance=Instantiate(temp2,text1place.transform.localPosition,Quaternion.identity);
 			temp2instance.parent=transform;
 			temp2instance.localPosition=new Vector3((gap*i),text1place.localPosition.y,text1place.localPosition.z);
 
@@ -56,7 +56,7 @@ public class CreateCoinsScript : MonoBehaviour {
 
 
 			Transform temp3=(new GameObject()).transform;
-			Transform temp3instance=Instantiate(temp3,text2place.transform.localPosition,Quaternion.identity) as Transform;
+			Transform temp3instance=Instantiate(temp3,text2place.transform.localPosition,Quaternion.identity);
 			temp3instance.parent=transform;
 			temp3instance.localPosition=new Vector3((gap*i),text2place.localPosition.y,text2place.localPosition.z);
 			temp3instance.gameObject.AddComponent<TextMesh>();
@@ -73,7 +73,7 @@ public class CreateCoinsScript : MonoBehaviour {
 
 
 			Transform temp4=(new GameObject()).transform;
-			Transform temp4instance=Instantiate(temp4,new Vector3((gap*i),buyplace.position.y,0),Quaternion.identity) as Transform;
+			Transform temp4instance=Instantiate(temp4,new Vector3((gap*i),buyplace.position.y,0),Quaternion.identity);
 			temp4instance.parent=transform;
 			temp4instance.localPosition=new Vector3((gap*i),buyplace.position.y,0);
 			temp4instance.gameObject.AddComponent<BoxCollider>();

@@ -75,7 +75,7 @@ public class createGenericItemsScript : MonoBehaviour
 			// the copy exists.
 			Transform a = new GameObject ().transform;
 
-			Transform pic = Instantiate (a, new Vector3 (xoffset * i, imgplace.position.y, 0), Quaternion.identity) as Transform;
+			Transform pic = Instantiate (a, new Vector3 (xoffset * i, imgplace.position.y, 0), Quaternion.identity);
 			pic.parent = transform;
 			// Local position is set again after parenting because the Instantiate position was
 			// given in world space.
@@ -87,7 +87,7 @@ public class createGenericItemsScript : MonoBehaviour
 
 			Transform c = new GameObject ().transform;
 
-			Transform text1 = Instantiate (c, text1place.transform.localPosition, Quaternion.identity) as Transform;
+			Transform text1 = Instantiate (c, text1place.transform.localPosition, Quaternion.identity);
 			text1.parent = transform;
 			text1.localPosition = new Vector3 (xoffset * i, text1place.localPosition.y,text1place.localPosition.z);
 			text1.gameObject.AddComponent<TextMesh> ();
@@ -104,7 +104,7 @@ public class createGenericItemsScript : MonoBehaviour
 
 			Transform d = new GameObject ().transform;
 
-			Transform text2 = Instantiate (d, text2place.transform.localPosition, Quaternion.identity) as Transform;
+			Transform text2 = Instantiate (d, text2place.transform.localPosition, Quaternion.identity);
 			text2.parent = transform;
 			text2.localPosition = new Vector3 (xoffset * i, text2place.localPosition.y,text2place.localPosition.z);
 			text2.gameObject.AddComponent<TextMesh> ();
@@ -123,7 +123,7 @@ public class createGenericItemsScript : MonoBehaviour
 
 			Transform e = new GameObject ().transform;
 
-			Transform but = Instantiate (e, new Vector3 (xoffset * i, buyplace.position.y, 0), Quaternion.identity) as Transform;
+			Transform but = Instantiate (e, new Vector3 (xoffset * i, buyplace.position.y, 0), Quaternion.identity);
 			but.parent = transform;
 			but.localPosition = new Vector3 (xoffset * i, buyplace.position.y, 0);
 			but.gameObject.AddComponent<BoxCollider> ();

@@ -51,7 +51,7 @@ public class createoptionsscript : MonoBehaviour
 			Transform a = new GameObject ().transform;
 
 			// The template object is copied and then destroyed; only the copy is kept.
-			Transform pic = Instantiate (a, new Vector3 (xoffset * i, 0, 0), Quaternion.identity) as Transform;
+			Transform pic = Instantiate (a, new Vector3 (xoffset * i, 0, 0), Quaternion.identity);
 			pic.parent = transform;
 			pic.localPosition = new Vector3 (xoffset * i, 0, 0);
 			// The sphere collider makes the picture clickable; its name "Item" + i is what the
@@ -65,7 +65,7 @@ public class createoptionsscript : MonoBehaviour
 
 			Transform c = new GameObject ().transform;
 
-			Transform text1 = Instantiate (c, text1place.transform.localPosition, Quaternion.identity) as Transform;
+			Transform text1 = Instantiate (c, text1place.transform.localPosition, Quaternion.identity);
 			text1.parent = transform;
 			// Text keeps the placeholder's y and z and takes x from the card spacing.
 			text1.localPosition = new Vector3 (xoffset * i, text1place.localPosition.y,text1place.localPosition.z);
@@ -82,7 +82,7 @@ public class createoptionsscript : MonoBehaviour
 
 			Transform d = new GameObject ().transform;
 
-			Transform text2 = Instantiate (d, text2place.transform.localPosition, Quaternion.identity) as Transform;
+			Transform text2 = Instantiate (d, text2place.transform.localPosition, Quaternion.identity);
 			text2.parent = transform;
 			text2.localPosition = new Vector3 (xoffset * i, text2place.localPosition.y,text2place.localPosition.z);
 			text2.gameObject.AddComponent<TextMesh> ();
